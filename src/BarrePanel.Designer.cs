@@ -155,6 +155,13 @@ namespace ElreNor
                 Point rightPoint = new Point(this.Width * 5 / 6, this.Height / 2);
                 g.DrawLine(Pens.WhiteSmoke, leftPoint, rightPoint);
 
+                StringFormat centred = new StringFormat();
+                centred.Alignment = StringAlignment.Center;
+                centred.LineAlignment = StringAlignment.Center;
+                SolidBrush textBrush = new SolidBrush(this.ForeColor);
+                g.DrawString(labelTxt1, this.Font, textBrush, new RectangleF(0, 0, this.Width, this.Height / 2), centred);
+                g.DrawString(labelTxt2, this.Font, textBrush, new RectangleF(0, this.Height / 2, this.Width, this.Height - this.Height / 2), centred);
+
                 Color colorYellow = Color.FromArgb(77, 151, 1);
                 Pen activeLineColor = new Pen(colorYellow, 5);
                 if (IsCheck)

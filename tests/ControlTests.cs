@@ -148,5 +148,39 @@ namespace ElreNor.Tests
                 Assert.NotEqual(Color.FromArgb(77, 151, 1).ToArgb(), Draw(panel).GetPixel(1, 20).ToArgb());
             }
         }
+
+        [Fact]
+        public void BarrePanelShowsEachTextInItsHalf()
+        {
+            using (BarrePanel panel = new BarrePanel())
+            {
+                panel.LableText1 = "Upper";
+                panel.LableText2 = "Lower";
+                Bitmap both = Draw(panel);
+                Assert.True(CountBright(both, 0, 44) > 0);
+                Assert.True(CountBright(both, 52, 96) > 0);
+
+                panel.LableText1 = "";
+                Bitmap lowerOnly = Draw(panel);
+                Assert.Equal(0, CountBright(lowerOnly, 0, 44));
+                Assert.True(CountBright(lowerOnly, 52, 96) > 0);
+            }
+        }
+
+        private static int CountBright(Bitmap bitmap, int top, int bottom)
+        {
+            int count = 0;
+            for (int y = top; y < bottom; y++)
+            {
+                for (int x = 0; x < bitmap.Width; x++)
+                {
+                    if (bitmap.GetPixel(x, y).R > 160)
+                    {
+                        count++;
+                    }
+                }
+            }
+            return count;
+        }
     }
 }
