@@ -43,8 +43,8 @@ namespace ElreNor
         }
 
         /// <summary>
-        /// Gives the region to the window, which owns it from then on. Redraw is left to the
-        /// callers, which run inside OnInvalidated.
+        /// Gives the region to the window, which owns it from then on. It never invalidates, as
+        /// the dialogs call it from inside OnInvalidated.
         /// </summary>
         public static int SetWindowRgn(IntPtr hWnd, int hRgn, bool redraw)
         {
