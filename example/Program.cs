@@ -25,16 +25,13 @@ namespace Example
             barrePanel.Click += delegate
             {
                 barrePanel.IsCheck = !barrePanel.IsCheck;
-                barrePanel.Invalidate();
             };
 
             LeftPolygon leftPolygon = new LeftPolygon();
             leftPolygon.Bounds = new Rectangle(10, 120, 413, 90);
-            leftPolygon.leftShapeButton1.Visible = true;
 
             RightPolygon rightPolygon = new RightPolygon();
             rightPolygon.Bounds = new Rectangle(10, 220, 593, 83);
-            rightPolygon.leftShapeButton1.Visible = true;
 
             RightLine rightLine = new RightLine();
             rightLine.Bounds = new Rectangle(10, 310, 525, 90);

@@ -80,6 +80,7 @@ namespace ElreNor
 		{
 			set {
 				m_IsCheck = value;
+				this.Invalidate();
 			}
 			get {
 				return m_IsCheck;
@@ -161,6 +162,8 @@ namespace ElreNor
                 SolidBrush textBrush = new SolidBrush(this.ForeColor);
                 g.DrawString(labelTxt1, this.Font, textBrush, new RectangleF(0, 0, this.Width, this.Height / 2), centred);
                 g.DrawString(labelTxt2, this.Font, textBrush, new RectangleF(0, this.Height / 2, this.Width, this.Height - this.Height / 2), centred);
+                textBrush.Dispose();
+                centred.Dispose();
 
                 Color colorYellow = Color.FromArgb(77, 151, 1);
                 Pen activeLineColor = new Pen(colorYellow, 5);
@@ -169,6 +172,7 @@ namespace ElreNor
                     g.DrawRectangle(activeLineColor, destRect);
                    
                 }
+                activeLineColor.Dispose();
                 				
             }
             catch

@@ -167,6 +167,10 @@ namespace ElreNor
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _path.Dispose();
+            }
             base.Dispose(disposing);
         }
         #endregion

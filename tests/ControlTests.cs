@@ -113,6 +113,7 @@ namespace ElreNor.Tests
             {
                 polygon.Size = new Size(826, 180);
                 Assert.Equal(new Rectangle(6, 88, 468, 82), polygon.leftShapeButton1.Bounds);
+                Assert.Same(polygon.leftShapeButton1, polygon.GetChildAtPoint(new Point(100, 120), GetChildAtPointSkip.Invisible));
 
                 Raise(polygon.leftShapeButton1, "OnMouseEnter");
                 Assert.Equal(State.MouseEnter, polygon.PolygonState);
@@ -128,6 +129,7 @@ namespace ElreNor.Tests
             {
                 polygon.Size = new Size(1186, 166);
                 Assert.Equal(new Rectangle(700, 0, 468, 82), polygon.leftShapeButton1.Bounds);
+                Assert.Same(polygon.leftShapeButton1, polygon.GetChildAtPoint(new Point(800, 40), GetChildAtPointSkip.Invisible));
 
                 Raise(polygon.leftShapeButton1, "OnMouseEnter");
                 Assert.Equal(State.MouseEnter, polygon.RightPolygonState);
