@@ -109,22 +109,10 @@ namespace ElreNor
                 pt6
                 };
 
-            int width = this.Width;
-            int height = this.Height;
-            float origWidth = CtrlWidth;
-            float origHeight = CtrlHeight;
-            double dWidth = width;
-            double dHeight = height;
-            double dOrigWidth = origWidth;
-            double dOrigHeight = origHeight;
-
             // At the designer size 352 x 150 this gives 352/413 ≈ 0.852 and 150/90 ≈ 1.667. A zero
             // width or height gives scale 0 and collapses every point onto the left or top edge.
-            double dWdithScale = dWidth / dOrigWidth;
-            double dHeightScale = dHeight / dOrigHeight;
-
-            _widthScale = (float)dWdithScale;
-            _heightScale = (float)dHeightScale;
+            _widthScale = (float)this.Width / CtrlWidth;
+            _heightScale = (float)this.Height / CtrlHeight;
 
             for (int i = 0; i < ptArray.Length; i++)
             {

@@ -53,8 +53,8 @@ namespace ElreNor
         /// </summary>
         Pen penGreenYellow = new Pen(Color.GreenYellow, 3.0F);
         Pen penGray = new Pen(Color.Gray, 3.0F);
-        protected float l; //长度变化系数
-        protected float n; //高度度变化系数
+        protected float widthScale; //长度变化系数
+        protected float heightScale; //高度度变化系数
 
         int orgPointWidth = 8; //圆点的宽度
         int orgPointHeight = 8; //圆点的高度
@@ -148,38 +148,30 @@ namespace ElreNor
 
 
             //初始状态下的坐标点的组成的数组
-            Point[] pointArray ={ pt1,pt2,pt3,pt4,pt5,pt6 };
             // Starts from a fresh copy of the unscaled pt fields on each call, so repeated calls
             // never compound the scaling.
-            ptArray = pointArray;
+            ptArray = new Point[] { pt1, pt2, pt3, pt4, pt5, pt6 };
 
             //计算控件在垂直和水平方向上的变化比例
             //用变化后的绘制区域除以变化前的绘制区域
-            float NowWidth = this.Width;
-            float NowHeight = this.Height;
-            float OrgWidth = CtrlWidth;//初始状态下的控件的长度
-            float OrgHeight = CtrlHeight;//初始状态下的控件的宽度
-            double lengthlScaleD = NowWidth / OrgWidth;
-            double widthlScaleD = NowHeight / OrgHeight;
-
             //在长度，高度方向上的变化比例
-            l = (float)lengthlScaleD;
-            n = (float)widthlScaleD;
+            widthScale = (float)this.Width / CtrlWidth;
+            heightScale = (float)this.Height / CtrlHeight;
 
             //根据新的大小变化按比例设置新的各个定义点
             for (int i = 0; i < ptArray.Length; i++)
             {
-                // The int cast truncates. Example: with Height 166, n is 2.0 and pt1 (0,73)
-                // becomes (0,146).
-                ptArray[i] = new Point((int)(ptArray[i].X * l), (int)(ptArray[i].Y * n));
+                // The int cast truncates. Example: with Height 166, heightScale is 2.0 and pt1
+                // (0,73) becomes (0,146).
+                ptArray[i] = new Point((int)(ptArray[i].X * widthScale), (int)(ptArray[i].Y * heightScale));
             }
 
             //计算按钮控件需要的长度
-            leftShapeButton1.Width = (int)(BtnWidth * l);
-            leftShapeButton1.Height = (int)(BtnHeight * n);
-            // Example: with Width 1186, l is 2.0, so the button moves to x 700 and becomes 468
-            // wide.
-            leftShapeButton1.Location = new Point((int)(BtnPosX * l), (int)(BtnPosY * n));
+            leftShapeButton1.Width = (int)(BtnWidth * widthScale);
+            leftShapeButton1.Height = (int)(BtnHeight * heightScale);
+            // Example: with Width 1186, widthScale is 2.0, so the button moves to x 700 and
+            // becomes 468 wide.
+            leftShapeButton1.Location = new Point((int)(BtnPosX * widthScale), (int)(BtnPosY * heightScale));
 
 
         }

@@ -114,14 +114,8 @@ namespace ElreNor
                 //这些比例用于计算当前窗体中控件的位置和大小
                 //计算控件在垂直和水平方向上的变化比例
                 //用变化后的绘制区域除以变化前的绘制区域
-                float nowWidth = this.Width;
-                float nowHeight = this.Height;
-                float orgWidth = CtrlBgWidth;//初始状态下的控件的长度
-                float orgHeight = CtrlBgHeight;//初始状态下的控件的宽度
-                double lengthlScaleD = nowWidth / orgWidth;
-                double widthlScaleD = nowHeight / orgHeight;
-                this._widthScale = (float)lengthlScaleD;//水平方向上的比例
-                this._heightScale = (float)widthlScaleD;//垂直方向上的比例
+                this._widthScale = (float)this.Width / CtrlBgWidth;//水平方向上的比例
+                this._heightScale = (float)this.Height / CtrlBgHeight;//垂直方向上的比例
 
                 // These are ten points A to J at reference scale. The region closes the polygon
                 // from J back to A. Example: with Width 1186, F is at x 1400.

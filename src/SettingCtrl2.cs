@@ -113,12 +113,8 @@ namespace ElreNor
             this.Height = FORM_HEIGHT;
             if (m_bIsFirstSetReion)
             {
-                float width = this.Width;
-                float height = this.Height;
-                float scaleX = (float)width / BgImg.Width;
-                float scaleY = (float)height / BgImg.Height;
-                widthScale = scaleX;
-                heightScale = scaleY;
+                widthScale = (float)this.Width / BgImg.Width;
+                heightScale = (float)this.Height / BgImg.Height;
                 widthScale = 1.0f;
                 heightScale = 1.0f;
 
