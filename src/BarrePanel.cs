@@ -165,14 +165,13 @@ namespace ElreNor
                 textBrush.Dispose();
                 centred.Dispose();
 
-                Color colorYellow = Color.FromArgb(77, 151, 1);
-                Pen activeLineColor = new Pen(colorYellow, 5);
+                Pen activeLinePen = new Pen(Color.FromArgb(77, 151, 1), 5);
                 if (IsCheck)
                 {
-                    g.DrawRectangle(activeLineColor, destRect);
+                    g.DrawRectangle(activeLinePen, destRect);
                    
                 }
-                activeLineColor.Dispose();
+                activeLinePen.Dispose();
                 				
             }
             catch

@@ -11,7 +11,7 @@ namespace ElreNor
 
 
         /// <summary>
-        /// 2
+        /// Polygon fill mode; in GDI, 2 is WINDING.
         /// </summary>
         const int winding = 2;
 
@@ -120,8 +120,8 @@ namespace ElreNor
 
             // The region spans the client rectangle inset by _RegionSpace on each side, with 2 x 2
             // corner ellipses. With inset 0 and a 360 x 250 client it covers the full window.
-            int intPtr = Win32.CreateRoundRectRgn(_RegionSpace, _RegionSpace, this.ClientRectangle.Width - _RegionSpace, this.ClientRectangle.Height - _RegionSpace, _RgnRadius, _RgnRadius);
-            Win32.SetWindowRgn(this.Handle, intPtr, true);
+            int hRgn = Win32.CreateRoundRectRgn(_RegionSpace, _RegionSpace, this.ClientRectangle.Width - _RegionSpace, this.ClientRectangle.Height - _RegionSpace, _RgnRadius, _RgnRadius);
+            Win32.SetWindowRgn(this.Handle, hRgn, true);
         }
         /// <summary>
         /// Width and height of the corner ellipse passed to the region call.

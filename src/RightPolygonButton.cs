@@ -143,10 +143,10 @@ namespace ElreNor
             }
 
 
-            int formPointer = Win32.CreatePolygonRgn(this._ptArray, this._ptArray.Length, Winding);
+            int hRgn = Win32.CreatePolygonRgn(this._ptArray, this._ptArray.Length, Winding);
             // Reading Handle creates the window handle if it does not exist yet. Passing true
             // repaints with the new shape.
-            Win32.SetWindowRgn(this.Handle, formPointer, true);
+            Win32.SetWindowRgn(this.Handle, hRgn, true);
 
 
         }

@@ -12,7 +12,7 @@ namespace ElreNor
     public class SettingCtrl2 : Form
     {
         /// <summary>
-        /// 连接线的宽度
+        /// Polygon fill mode; in GDI, 2 is WINDING.
         /// </summary>
         private const int winding = 2;
 
@@ -151,7 +151,7 @@ namespace ElreNor
 
             // The third argument is the polygon fill mode. A new region is built from the same
             // points on every call.
-            int hRgn = Win32.CreatePolygonRgn(ptArray, ptArray.Length, ElreNor.SettingCtrl2.winding);
+            int hRgn = Win32.CreatePolygonRgn(ptArray, ptArray.Length, winding);
             Win32.SetWindowRgn(this.Handle, hRgn, true);
 
         }
